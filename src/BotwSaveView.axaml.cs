@@ -2,7 +2,6 @@ using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using AvaloniaGenerics.Dialogs;
 using BotwSaveManager.Core;
-using BotwSaveManager.Dialogs;
 using BotwSaveManager.ViewModels;
 
 namespace BotwSaveManager.Views

@@ -1,0 +1,7 @@
+namespace BotwSaveManager
+{
+	public static class Meta
+	{
+		public static bool IsWindows => OperatingSystem.IsWindows();
+	}
+}
