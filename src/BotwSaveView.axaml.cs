@@ -18,9 +18,9 @@ namespace BotwSaveManager.Views
 
 		public BotwSaveView(BotwSave save)
 		{
-			this.InitializeComponent();
+			InitializeComponent();
 			// The XAML binds Image, BotwSave and AccentBrush against this view model.
-			this.DataContext = new BotwSaveViewModel(save);
+			DataContext = new BotwSaveViewModel(save);
 		}
 	}
 }
